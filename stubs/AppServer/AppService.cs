@@ -7,7 +7,7 @@ using KNmRlivaBD.ServiceReference;
 
 namespace AppServer
 {
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerSession)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerSession, IncludeExceptionDetailInFaults = true)]
     public class AppService : IKNmRlivaWCF
     {
         private static readonly ConcurrentDictionary<string, object> packets = new ConcurrentDictionary<string, object>();
@@ -21,10 +21,16 @@ namespace AppServer
                 throw new FaultException("Debe ingresar antes de llamar al servidor");
         }
 
+        // Joins what the library sent into one string, null showing as "null".
+        private static string Join(object[] data)
+        {
+            return string.Join("|", Array.ConvertAll(data, item => item ?? "null"));
+        }
+
         private object[] Answer(params object[] data)
         {
             CheckLogin();
-            return new object[] { user, empresa, string.Join("|", data) };
+            return new object[] { user, empresa, Join(data) };
         }
 
         private int Answer(object[] pDataIn, out object[] pDataOut, out string pStError)
@@ -61,14 +67,14 @@ namespace AppServer
             CheckLogin();
             object packet;
             RecsOut = packets.TryGetValue(ProviderName, out packet) ? 1 : 0;
-            OwnerData = CommandText + "|" + string.Join("|", Params);
+            OwnerData = Join(new object[] { CommandText, Join(Params) });
             return packet;
         }
 
         public object AS_DataRequest(string ProviderName, object[] Data)
         {
             CheckLogin();
-            return ProviderName + "|" + string.Join("|", Data);
+            return ProviderName + "|" + Join(Data);
         }
 
         public object AS_GetProviderNames()
@@ -118,7 +124,7 @@ namespace AppServer
 
         public void BuscarPathProgramaArreglo(object[] pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object[] pDataOUT)
         {
-            pDataOUT = Answer(string.Join("|", pArrPrograma), pStParams, pStTipUsua, pStCodUsua, salidas);
+            pDataOUT = Answer(Join(pArrPrograma), pStParams, pStTipUsua, pStCodUsua, salidas);
         }
 
         public int GenerarRMT(object[] pDataIN)
