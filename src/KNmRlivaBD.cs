@@ -81,13 +81,9 @@ namespace KNmRlivaBD
             }
             catch (TimeoutException ex)
             {
+                // The server may have applied the delta before the timeout, so it is not resent.
                 InicializaServer();
-                object Resul = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (Resul == null)
-                {
-                    return DBNull.Value;
-                }
-                return Resul;
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + Message);
             }
             catch (Exception ex)
             {
@@ -539,7 +535,8 @@ namespace KNmRlivaBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 // EjecutarSQL and Progreso reconnect, log in again and resend the request once
-                // after a connection loss or timeout. The input must be an object[] both times.
+                // after a connection loss; Progreso after a timeout too. The input must be an
+                // object[] both times.
                 InicializaServer();
                 Object[] Params = (Object[])pDataIN;
                 Object[] EjecutarSQL;
@@ -549,12 +546,9 @@ namespace KNmRlivaBD
             }
             catch (TimeoutException ex)
             {
+                // The server may have run the statement before the timeout, so it is not resent.
                 InicializaServer();
-                Object[] Params = (Object[])pDataIN;
-                Object[] EjecutarSQL;
-                int Resul = com.EjecutarSQL(Params, out EjecutarSQL, out pStError);
-                pDataOUT = EjecutarSQL;
-                return Resul;
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + Message);
             }
             catch (Exception ex)
             {

@@ -51,12 +51,16 @@ namespace KNmRlivaBD.Tests
             object dataOut, ownerData = null, parameters = DBNull.Value;
             string error;
             int count;
-            Assert.Equal(1, sql.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error));
-            Assert.Equal(new object[] { "ana", "", "SELECT 1" }, dataOut);
             Assert.Equal(1, progreso.Progreso(new object[] { "avance" }, out dataOut, out error));
             Assert.Equal(new object[] { "ana", "", "avance" }, dataOut);
             records.AS_GetRecords("dspPerdida", -1, out count, 0, "Q", ref parameters, ref ownerData);
             Assert.Equal("Q|", ownerData);
+            // Mono reports the lost host as a timeout, which the server may have completed: the
+            // write is reported and not resent, and the next call goes through the new session.
+            Assert.Throws<COMException>(() => sql.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error));
+            Assert.Equal(1, sql.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error));
+            Assert.Equal(new object[] { "ana", "", "SELECT 1" }, dataOut);
+            Assert.Throws<COMException>(() => updates.AS_ApplyUpdates("dspPerdida", new byte[] { 1 }, 0, out count, ref ownerData));
             Assert.Equal(DBNull.Value, updates.AS_ApplyUpdates("dspPerdida", new byte[] { 1 }, 0, out count, ref ownerData));
         }
 
