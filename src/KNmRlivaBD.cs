@@ -297,8 +297,8 @@ namespace KNmRlivaBD
         /// <summary>
         /// Set_Appserver and ProgramLogin must both have run before this, because reconnecting
         /// reuses the endpoint values and login data they stored. Only a login result of 1 is
-        /// treated as failure. A communication failure during login returns 0, so it does not throw
-        /// here, and the retried call that follows meets the dead channel again.
+        /// treated as failure; a communication failure or timeout during login returns 1 too, so it
+        /// throws here with its text.
         /// </summary>
         public void Set_Appserver(string valueA, string valueB)
         {
@@ -335,13 +335,13 @@ namespace KNmRlivaBD
             {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (TimeoutException ex)
             {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (Exception ex)
             {

@@ -16,6 +16,9 @@ namespace KNmRlivaBD.Tests
             Assert.Equal(new object[] { "ana" }, dataOut);
             Assert.Equal(1, client.ProgramLogin(new object[] { "", "secreto" }, out dataOut, out error));
             Assert.Equal("Usuario no informado", error);
+            Host.Close();
+            Assert.Equal(1, client.ProgramLogin(new object[] { "ana", "secreto" }, out dataOut, out error));
+            Assert.NotEmpty(error);
         }
 
         [Fact]
