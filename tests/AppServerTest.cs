@@ -3,6 +3,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace KNmRlivaBD.Tests
 {
     /// <summary>
