@@ -17,7 +17,7 @@ namespace KNmRlivaBD
     [ComVisibleAttribute(true)]
     public interface IKNmRliva
     {
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string address, string serviceName);
         int ProgramLogin(Object p_data_in, out Object p_data_out, out String p_txtError);
         int Generic(Object pDataIN, out Object pDataOUT);
         DateTime BuscarFechaServidor();
@@ -43,8 +43,8 @@ namespace KNmRlivaBD
         private Object g_data_in;
         private Object g_data_out;
         private String g_Txterror;
-        private string g_valueA;
-        private string g_valueB;
+        private string g_address;
+        private string g_serviceName;
         private string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
         #endregion
 
@@ -286,7 +286,7 @@ namespace KNmRlivaBD
      
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_address, g_serviceName);
             if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
             {
                 throw new System.Runtime.InteropServices.COMException(g_Txterror);
@@ -300,13 +300,13 @@ namespace KNmRlivaBD
         /// treated as failure; a communication failure or timeout during login returns 1 too, so it
         /// throws here with its text.
         /// </summary>
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string address, string serviceName)
         {
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_address = address;
+            g_serviceName = serviceName;
             // The endpoint values are kept so InicializaServer can rebuild the channel after a
             // connection loss. The previous channel in com is simply replaced.
-            this.com = new KactusDiscovery.ServiceWrapper<IKNmRlivaWCF>(valueA, valueB).Channel;
+            this.com = new KactusDiscovery.ServiceWrapper<IKNmRlivaWCF>(address, serviceName).Channel;
         }
 
         private void OnChannelFaulted(object sender, EventArgs e)
