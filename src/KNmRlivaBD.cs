@@ -322,9 +322,9 @@ namespace KNmRlivaBD
                 // rethrown as a COMException.
                 g_data_in = p_data_in;
                 object[] p_data_2 = (object[])p_data_in;
-                object[] _ProgramLogin;
-                int Resul = com.ProgramLogin(p_data_2, out _ProgramLogin, out p_txtError);
-                p_data_out = _ProgramLogin;
+                object[] dataOut;
+                int Resul = com.ProgramLogin(p_data_2, out dataOut, out p_txtError);
+                p_data_out = dataOut;
                 return Resul;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -364,9 +364,9 @@ namespace KNmRlivaBD
             }
             try
             {
-                Object[] Generic;
-                int Resul = com.Generic(pDataIN2, out Generic);
-                pDataOUT = Generic;
+                Object[] dataOut;
+                int Resul = com.Generic(pDataIN2, out dataOut);
+                pDataOUT = dataOut;
                 return Resul;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -471,8 +471,7 @@ namespace KNmRlivaBD
             try
             {
                 Object[] Params = (Object[])pDataIN;
-                int Resul = com.GenerarRMT(Params);
-                return Resul;
+                return com.GenerarRMT(Params);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -523,9 +522,9 @@ namespace KNmRlivaBD
             try
             {
                 Object[] Params = (Object[])pDataIN;
-                Object[] EjecutarSQL;
-                int Resul = com.EjecutarSQL(Params, out EjecutarSQL, out pStError);
-                pDataOUT = EjecutarSQL;
+                Object[] dataOut;
+                int Resul = com.EjecutarSQL(Params, out dataOut, out pStError);
+                pDataOUT = dataOut;
                 return Resul;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -539,9 +538,9 @@ namespace KNmRlivaBD
                 // object[] both times.
                 InicializaServer();
                 Object[] Params = (Object[])pDataIN;
-                Object[] EjecutarSQL;
-                int Resul = com.EjecutarSQL(Params, out EjecutarSQL, out pStError);
-                pDataOUT = EjecutarSQL;
+                Object[] dataOut;
+                int Resul = com.EjecutarSQL(Params, out dataOut, out pStError);
+                pDataOUT = dataOut;
                 return Resul;
             }
             catch (TimeoutException ex)
@@ -561,9 +560,9 @@ namespace KNmRlivaBD
             try
             {
                 Object[] Params = (Object[])pDataIn;
-                Object[] Procesar;
-                int Resul = com.Procesar(Params, out Procesar, out pStError);
-                pDataOut = Procesar;
+                Object[] dataOut;
+                int Resul = com.Procesar(Params, out dataOut, out pStError);
+                pDataOut = dataOut;
                 return Resul;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -593,9 +592,9 @@ namespace KNmRlivaBD
             try
             {
                 Object[] Params = (Object[])pDataIn;
-                Object[] Progreso;
-                int Resul = com.Progreso(Params, out Progreso, out pStError);
-                pDataOut = Progreso;
+                Object[] dataOut;
+                int Resul = com.Progreso(Params, out dataOut, out pStError);
+                pDataOut = dataOut;
                 return Resul;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -606,18 +605,18 @@ namespace KNmRlivaBD
             {
                 InicializaServer();
                 Object[] Params = (Object[])pDataIn;
-                Object[] Progreso;
-                int Resul = com.Progreso(Params, out Progreso, out pStError);
-                pDataOut = Progreso;
+                Object[] dataOut;
+                int Resul = com.Progreso(Params, out dataOut, out pStError);
+                pDataOut = dataOut;
                 return Resul;
             }
             catch (TimeoutException ex)
             {
                 InicializaServer();
                 Object[] Params = (Object[])pDataIn;
-                Object[] Progreso;
-                int Resul = com.Progreso(Params, out Progreso, out pStError);
-                pDataOut = Progreso;
+                Object[] dataOut;
+                int Resul = com.Progreso(Params, out dataOut, out pStError);
+                pDataOut = dataOut;
                 return Resul;
             }
             catch (Exception ex)
@@ -631,9 +630,9 @@ namespace KNmRlivaBD
             try
             {
                 Object[] Params = (Object[])pDataIn;
-                Object[] ConfirmarSimulacion;
-                int Resul = com.ConfirmarSimulacion(Params, out ConfirmarSimulacion, out pStError);
-                pDataOut = ConfirmarSimulacion;
+                Object[] dataOut;
+                int Resul = com.ConfirmarSimulacion(Params, out dataOut, out pStError);
+                pDataOut = dataOut;
                 return Resul;
             }
             catch (System.ServiceModel.FaultException ex)
